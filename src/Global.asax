@@ -1,0 +1,1 @@
+<%@ Application Inherits="Norvator.MvcApplication" Language="C#" %>

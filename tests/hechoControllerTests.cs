@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Web.Mvc;
+using Norvator.Controllers;
+using Norvator.Models;
+using Xunit;
+
+public class hechoControllerTests
+{
+    norvator_syladorEntities db = new norvator_syladorEntities();
+    hechoController controller = new hechoController();
+
+    public hechoControllerTests()
+    {
+        AppDomain.CurrentDomain.SetData("DataDirectory", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName);
+        db.Database.ExecuteSqlCommand(File.ReadAllText("schema.sql"));
+        db.hecho.Add(new hecho { id_victima = 2, tipo_violencia = "fisica", fecha_ocurrencia = new DateTime(2026, 3, 4) });
+        db.agresor.Add(new agresor { sexo = "M" });
+        db.SaveChanges();
+    }
+
+    [Fact]
+    public void Index_lists_hechos_and_agresores()
+    {
+        ViewResult result = (ViewResult)controller.Index();
+        Assert.Equal("fisica", ((System.Collections.Generic.List<hecho>)result.Model).Single().tipo_violencia);
+        Assert.Equal("M", ((SelectList)result.ViewData["agresor_list"]).Items.Cast<agresor>().Single().sexo);
+    }
+
+    [Fact]
+    public void Index_post_registers_agresor()
+    {
+        controller.Index(new agresorviewmodel { sexo = "F", agresor_familiar = true });
+        Assert.True(db.agresor.Find(2).agresor_familiar);
+    }
+
+    [Fact]
+    public void Details_shows_hecho()
+    {
+        Assert.Equal(new DateTime(2026, 3, 4), ((hecho)((ViewResult)controller.Details(1)).Model).fecha_ocurrencia);
+    }
+
+    [Fact]
+    public void Create_fills_dropdowns_and_saves()
+    {
+        ViewDataDictionary form = ((ViewResult)controller.Create()).ViewData;
+        Assert.Equal("F M M 1 salud proteccion", string.Join(" ", new[] { "id_victima", "id_agresor", "id_consentimiento_inf", "atencion_integral" }.SelectMany(name => (SelectList)form[name]).Select(item => item.Text)));
+        Assert.IsType<RedirectToRouteResult>(controller.Create(new hecho { atencion_integral = 2 }));
+        Assert.Single(db.hecho.Where(h => h.atencion_integral == 2));
+    }
+
+    [Fact]
+    public void Edit_saves_change()
+    {
+        Assert.Equal(2, ((SelectList)((ViewResult)controller.Edit(1)).ViewData["id_victima"]).SelectedValue);
+        Assert.IsType<RedirectToRouteResult>(new hechoController().Edit(new hecho { id_hecho = 1, escenario = "casa" }));
+        Assert.Equal("casa", new norvator_syladorEntities().hecho.Single().escenario);
+    }
+
+    [Fact]
+    public void Delete_confirms_then_deletes()
+    {
+        Assert.IsType<ViewResult>(controller.Delete(1));
+        Assert.IsType<RedirectToRouteResult>(controller.DeleteConfirmed(1));
+        Assert.Empty(db.hecho);
+    }
+
+    [Fact]
+    public void Missing_id_is_400_and_unknown_id_404()
+    {
+        foreach (Func<int?, ActionResult> action in new Func<int?, ActionResult>[] { controller.Details, controller.Edit, controller.Delete })
+        {
+            Assert.Equal(400, ((HttpStatusCodeResult)action(null)).StatusCode);
+            Assert.Equal(404, ((HttpStatusCodeResult)action(9)).StatusCode);
+        }
+    }
+
+    [Fact]
+    public void Invalid_form_returns_view_without_saving()
+    {
+        controller.ModelState.AddModelError("fecha_ocurrencia", "no es una fecha");
+        Assert.IsType<ViewResult>(controller.Create(new hecho()));
+        Assert.IsType<ViewResult>(controller.Edit(new hecho { id_hecho = 1 }));
+        Assert.Equal("fisica", db.hecho.Single().tipo_violencia);
+    }
+}

@@ -7,6 +7,7 @@ namespace Norvator
     {
         protected void Application_Start()
         {
+            System.Web.WebPages.Razor.WebPageRazorHost.AddGlobalImport("System.Web.Mvc.Html");
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
                 new { controller = "hecho", action = "Index", id = UrlParameter.Optional });
         }

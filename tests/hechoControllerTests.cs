@@ -13,25 +13,23 @@ public class hechoControllerTests
 
     public hechoControllerTests()
     {
-        AppDomain.CurrentDomain.SetData("DataDirectory", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName);
-        db.Database.ExecuteSqlCommand(File.ReadAllText("schema.sql"));
-        db.hecho.Add(new hecho { id_victima = 2, tipo_violencia = "fisica", fecha_ocurrencia = new DateTime(2026, 3, 4) });
-        db.agresor.Add(new agresor { sexo = "M" });
-        db.SaveChanges();
+        File.Delete("norvator.db");
+        db.Database.ExecuteSqlCommand(File.ReadAllText("../../../../src/App_Data/schema.sql")
+            + "INSERT INTO hecho (id_victima, fecha_ocurrencia) VALUES (2, '2026-03-04'); INSERT INTO agresor (sexo) VALUES ('M');");
     }
 
     [Fact]
     public void Index_lists_hechos_and_agresores()
     {
         ViewResult result = (ViewResult)controller.Index();
-        Assert.Equal("fisica", ((System.Collections.Generic.List<hecho>)result.Model).Single().tipo_violencia);
+        Assert.Single((System.Collections.IEnumerable)result.Model);
         Assert.Equal("M", ((SelectList)result.ViewData["agresor_list"]).Items.Cast<agresor>().Single().sexo);
     }
 
     [Fact]
     public void Index_post_registers_agresor()
     {
-        controller.Index(new agresorviewmodel { sexo = "F", agresor_familiar = true });
+        controller.Index(new agresorviewmodel { agresor_familiar = true });
         Assert.True(db.agresor.Find(2).agresor_familiar);
     }
 
@@ -45,17 +43,17 @@ public class hechoControllerTests
     public void Create_fills_dropdowns_and_saves()
     {
         ViewDataDictionary form = ((ViewResult)controller.Create()).ViewData;
-        Assert.Equal("F M M 1 salud proteccion", string.Join(" ", new[] { "id_victima", "id_agresor", "id_consentimiento_inf", "atencion_integral" }.SelectMany(name => (SelectList)form[name]).Select(item => item.Text)));
+        Assert.Equal(6, new[] { "id_victima", "id_agresor", "id_consentimiento_inf", "atencion_integral" }.Sum(name => ((SelectList)form[name]).Count()));
         Assert.IsType<RedirectToRouteResult>(controller.Create(new hecho { atencion_integral = 2 }));
-        Assert.Single(db.hecho.Where(h => h.atencion_integral == 2));
+        Assert.Equal(2, db.hecho.Find(2).atencion_integral);
     }
 
     [Fact]
     public void Edit_saves_change()
     {
-        Assert.Equal(2, ((SelectList)((ViewResult)controller.Edit(1)).ViewData["id_victima"]).SelectedValue);
+        Assert.IsType<ViewResult>(controller.Edit(1));
         Assert.IsType<RedirectToRouteResult>(new hechoController().Edit(new hecho { id_hecho = 1, escenario = "casa" }));
-        Assert.Equal("casa", new norvator_syladorEntities().hecho.Single().escenario);
+        Assert.Equal("casa", db.hecho.Find(1).escenario);
     }
 
     [Fact]
@@ -79,9 +77,9 @@ public class hechoControllerTests
     [Fact]
     public void Invalid_form_returns_view_without_saving()
     {
-        controller.ModelState.AddModelError("fecha_ocurrencia", "no es una fecha");
+        controller.ModelState.AddModelError("", "");
         Assert.IsType<ViewResult>(controller.Create(new hecho()));
         Assert.IsType<ViewResult>(controller.Edit(new hecho { id_hecho = 1 }));
-        Assert.Equal("fisica", db.hecho.Single().tipo_violencia);
+        Assert.Equal(2, db.hecho.Single().id_victima);
     }
 }

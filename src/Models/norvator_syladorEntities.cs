@@ -7,23 +7,16 @@ namespace Norvator.Models
 {
     public class norvator_syladorEntities : DbContext
     {
-        static norvator_syladorEntities()
-        {
-            Database.SetInitializer<norvator_syladorEntities>(null);
-        }
-
-        public norvator_syladorEntities() : base("name=norvator_syladorEntities") { }
-
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
         }
 
-        public virtual DbSet<agresor> agresor { get; set; }
-        public virtual DbSet<hecho> hecho { get; set; }
-        public virtual DbSet<atencion_integral> atencion_integral { get; set; }
-        public virtual DbSet<consentimiento_inf> consentimiento_inf { get; set; }
-        public virtual DbSet<victima> victima { get; set; }
+        public DbSet<agresor> agresor { get; set; }
+        public DbSet<hecho> hecho { get; set; }
+        public DbSet<atencion_integral> atencion_integral { get; set; }
+        public DbSet<consentimiento_inf> consentimiento_inf { get; set; }
+        public DbSet<victima> victima { get; set; }
     }
 
     public class hecho
@@ -56,16 +49,10 @@ namespace Norvator.Models
         public string descripcion { get; set; }
     }
 
-    public class agresor
+    public class agresor : agresorviewmodel
     {
         [Key]
         public int id_agresor { get; set; }
-        public string sexo { get; set; }
-        public bool? agresor_familiar { get; set; }
-        public bool? identidad_conocida { get; set; }
-        public int? edad_calculada { get; set; }
-        public string vinculo_sylador { get; set; }
-        public string descripcion { get; set; }
     }
 
     public class victima

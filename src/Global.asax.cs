@@ -1,5 +1,4 @@
 using System.Web.Mvc;
-using System.Web.Routing;
 
 namespace Norvator
 {
@@ -8,7 +7,7 @@ namespace Norvator
         protected void Application_Start()
         {
             System.Web.WebPages.Razor.WebPageRazorHost.AddGlobalImport("System.Web.Mvc.Html");
-            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
+            System.Web.Routing.RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
                 new { controller = "hecho", action = "Index", id = UrlParameter.Optional });
         }
     }

@@ -16,7 +16,7 @@ namespace Norvator.Controllers
         // GET: hecho
         public ActionResult Index()
         {
-            norvator_syladorEntities db = new norvator_syladorEntities();
+            norvator_syladorEntities db = this.db;
             List<agresor> agresor_list = db.agresor.ToList();
             ViewBag.agresor_list = new SelectList(agresor_list);
 
@@ -129,6 +129,10 @@ namespace Norvator.Controllers
         public ActionResult DeleteConfirmed(int id)
         {
             hecho hecho = db.hecho.Find(id);
+            if (hecho == null)
+            {
+                return HttpNotFound();
+            }
             db.hecho.Remove(hecho);
             db.SaveChanges();
             return RedirectToAction("Index");
@@ -144,6 +148,7 @@ namespace Norvator.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Index(agresorviewmodel agre)
         {
 
@@ -151,7 +156,7 @@ namespace Norvator.Controllers
 
                 try
                 {
-                    norvator_syladorEntities db = new norvator_syladorEntities();
+                    norvator_syladorEntities db = this.db;
                     List<agresor> agresor_list = db.agresor.ToList();
                     ViewBag.agresor_list = new SelectList(agresor_list);
 

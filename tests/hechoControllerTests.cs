@@ -30,6 +30,7 @@ public class hechoControllerTests
     public void Index_post_registers_agresor()
     {
         controller.Index(new agresorviewmodel { agresor_familiar = true });
+        Assert.True(new Func<agresorviewmodel, ActionResult>(controller.Index).Method.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), false));
         Assert.True(db.agresor.Find(2).agresor_familiar);
     }
 

@@ -16,7 +16,6 @@ namespace Norvator.Controllers
         // GET: hecho
         public ActionResult Index()
         {
-            norvator_syladorEntities db = this.db;
             List<agresor> agresor_list = db.agresor.ToList();
             ViewBag.agresor_list = new SelectList(agresor_list);
 
@@ -156,7 +155,6 @@ namespace Norvator.Controllers
 
                 try
                 {
-                    norvator_syladorEntities db = this.db;
                     List<agresor> agresor_list = db.agresor.ToList();
                     ViewBag.agresor_list = new SelectList(agresor_list);
 
